@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class menuSe : MonoBehaviour {
-    private AudioClip audioClip;
+    public AudioClip audioClip;
 
     void Start () {
     }
