@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using com.us.fmf;
 using UnityEngine;
 using Xunit;
@@ -36,6 +37,12 @@ public abstract class GameTest
         Console.SetOut(output);
         run();
         return output.ToString();
+    }
+
+    // The newest ad view of that spot.
+    protected static iMobile.View View(int spot)
+    {
+        return iMobile.views.Values.Last(v => v.spot == spot);
     }
 
     protected static T Find<T>(string name) where T : Component

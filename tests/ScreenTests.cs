@@ -6,11 +6,6 @@ using Xunit;
 // The menu and the game-over screen on 720x1280.
 public class ScreenTests : GameTest
 {
-    static iMobile.View View(int spot)
-    {
-        return iMobile.views.Values.Last(v => v.spot == spot);
-    }
-
     static readonly int[] spots = { 190292, 190293, 191250, 191253, 191254 };
 
     // The banner, the four icons and the web view, as the menu and the game-over screen place them.

@@ -107,10 +107,9 @@ public class noshooter : MonoBehaviour
         {
             colorCounter += Time.deltaTime;
 
-            // Once green is set back to 1 the test above fails, so colorCounter is never reset
-            // here and keeps its accumulated value.
             if (colorCounter > 0.125f)
             {
+                colorCounter = 0;
                 Color greenRestored = renderer.material.color;
                 greenRestored.g = 1;
                 renderer.material.color = greenRestored;
