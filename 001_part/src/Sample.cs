@@ -3,9 +3,14 @@ using UnityEngine;
 public class Sample : MonoBehaviour {
 
 	GameSelectionIconBanner iconBanner;
+	AndroidJavaClass gameSelection;
+	AndroidJavaObject currentActivity;
 
     // Use this for initialization
     void Start () {
+        iconBanner = gameObject.AddComponent<GameSelectionIconBanner> ();
+        gameSelection = new AndroidJavaClass ("jp.co.cabeat.gameselection.unity.GameSelectionUnityInterface");
+        currentActivity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject> ("currentActivity");
     }
     
     // Update is called once per frame
@@ -29,25 +34,27 @@ public class Sample : MonoBehaviour {
 		}
 		startPosition += height;
 		if(GUI.Button(new Rect(0,startPosition,width,height),"removeIconAd")) {
+			gameSelection.CallStatic ("removeIconAd", currentActivity);
 		}
 		startPosition += height;
 		if(GUI.Button(new Rect(0,startPosition,width,height),"showWall")) {
 			showGameSelectionWall();
 		}
 		startPosition += height;
-		// iconBanner is never assigned in this class, so this button needs it set from elsewhere
-		// first.
 		if(GUI.Button(new Rect(0,startPosition,width,height),"removeIconBanner")) {
 			iconBanner.Hidden ();
 		}
 	}
 
 	void showGameSelectionInterstitial () {
+		gameSelection.CallStatic ("showInterstitial", currentActivity);
 	}
 
 	void iconView () {
+		gameSelection.CallStatic ("addIconAd", currentActivity);
 	}
 
 	void showGameSelectionWall () {
+		gameSelection.CallStatic ("showWall", currentActivity);
 	}
 }
