@@ -177,14 +177,14 @@ namespace UnityEngine
             Console.WriteLine(e.GetType().Name + ": " + e.Message);
         }
 
-        static List<MonoBehaviour> Behaviours(IEnumerable<GameObject> objects)
+        internal static List<T> Components<T>(IEnumerable<GameObject> objects)
         {
-            return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            return objects.SelectMany(o => o.components.OfType<T>()).ToList();
         }
 
         static void SendAll(string message)
         {
-            foreach (MonoBehaviour behaviour in Behaviours(scene))
+            foreach (MonoBehaviour behaviour in Components<MonoBehaviour>(scene))
                 if (behaviour.started)
                     behaviour.Send(message);
         }
@@ -195,7 +195,7 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            foreach (MonoBehaviour behaviour in Behaviours(scene))
+            foreach (MonoBehaviour behaviour in Components<MonoBehaviour>(scene))
             {
                 if (!behaviour.started)
                 {
@@ -209,7 +209,7 @@ namespace UnityEngine
                     routines.Remove(routine);
             Physics.Step(deltaTime);
             SendAll("OnGUI");
-            foreach (MonoBehaviour behaviour in Behaviours(destroyed.Distinct()))
+            foreach (MonoBehaviour behaviour in Components<MonoBehaviour>(destroyed.Distinct()))
                 behaviour.Send("OnDestroy");
             scene.RemoveAll(destroyed.Contains);
             destroyed.Clear();
@@ -222,7 +222,7 @@ namespace UnityEngine
         public static void Load(string level)
         {
             levelToLoad = null;
-            foreach (MonoBehaviour behaviour in Behaviours(scene))
+            foreach (MonoBehaviour behaviour in Components<MonoBehaviour>(scene))
                 behaviour.Send("OnDestroy");
             scene.Clear();
             routines.Clear();

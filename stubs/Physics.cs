@@ -57,16 +57,11 @@ namespace UnityEngine
 
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        static List<T> All<T>() where T : Component
-        {
-            return Engine.scene.SelectMany(o => o.components.OfType<T>()).ToList();
-        }
-
         // The nearest box on the ray; a box that holds the origin is passed over.
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
         {
             hitInfo = new RaycastHit { distance = float.PositiveInfinity };
-            foreach (Collider box in All<Collider>())
+            foreach (Collider box in Engine.Components<Collider>(Engine.scene))
             {
                 float distance;
                 if (!box.Overlaps(origin, Vector3.zero, 0, 1, 2) && box.Intersect(origin, direction, out distance)
@@ -83,9 +78,9 @@ namespace UnityEngine
         // on its top, then tells each body's scripts of the trigger boxes it overlaps.
         internal static void Step(float deltaTime)
         {
-            List<Collider> boxes = All<Collider>();
+            List<Collider> boxes = Engine.Components<Collider>(Engine.scene);
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-            foreach (Rigidbody body in All<Rigidbody>())
+            foreach (Rigidbody body in Engine.Components<Rigidbody>(Engine.scene))
             {
                 body.velocity += gravity * deltaTime;
                 Transform transform = body.transform;
