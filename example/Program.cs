@@ -51,6 +51,7 @@ public static class Program
             {
                 if (step == "load")
                 {
+                    // One frame for the load to take effect; the one below starts the new scene.
                     Application.LoadLevel(steps[++i]);
                     Frame();
                 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -26,6 +27,18 @@ public class LevelTests : GameTest
     static string Texture(string name)
     {
         return Find<Renderer>(name).material.mainTexture.name;
+    }
+
+    // What read gives after each of count runs of the step.
+    static List<T> Each<T>(int count, Func<T> read, params string[] step)
+    {
+        List<T> seen = new List<T>();
+        for (int i = 0; i < count; i++)
+        {
+            Steps(step);
+            seen.Add(read());
+        }
+        return seen;
     }
 
     [Fact]
@@ -110,12 +123,7 @@ public class LevelTests : GameTest
         Level();
         Steps("wait", "5");
         Assert.Equal("idleRight", Texture("player"));
-        HashSet<string> walk = new HashSet<string>();
-        for (int i = 0; i < 30; i++)
-        {
-            Steps("hold", "216,100", "1");
-            walk.Add(Texture("player"));
-        }
+        HashSet<string> walk = new HashSet<string>(Each(30, () => Texture("player"), "hold", "216,100", "1"));
         Assert.Superset(new HashSet<string> { "right1", "right2", "right3" }, walk);
         Steps("tap", "450,100");
         Assert.Equal("fireRight", Texture("player"));
@@ -127,12 +135,7 @@ public class LevelTests : GameTest
     public void EnemyWalksTowardThePlayerWithItsTwoFrames()
     {
         Level();
-        HashSet<string> frames = new HashSet<string>();
-        for (int i = 0; i < 10; i++)
-        {
-            Steps("wait", "1");
-            frames.Add(Texture("enemy"));
-        }
+        HashSet<string> frames = new HashSet<string>(Each(10, () => Texture("enemy"), "wait", "1"));
         Assert.Equal(-1, Velocity("enemy").x);
         Assert.Equal(new HashSet<string> { "left1", "left2" }, frames);
     }
@@ -181,12 +184,7 @@ public class LevelTests : GameTest
     public void PickupBobsAroundItsHeightWhileTimeRunsAtFullSpeed()
     {
         Level();
-        List<float> heights = new List<float>();
-        for (int i = 0; i < 60; i++)
-        {
-            Steps("wait", "1");
-            heights.Add(Position("pickup").y);
-        }
+        List<float> heights = Each(60, () => Position("pickup").y, "wait", "1");
         Assert.InRange(heights.Min(), 1.899f, 1.91f);
         Assert.InRange(heights.Max(), 2.09f, 2.101f);
         Time.timeScale = 0.5f;
@@ -198,12 +196,7 @@ public class LevelTests : GameTest
     public void SlidingFloorGoesToAndFro()
     {
         Level();
-        List<float> xs = new List<float>();
-        for (int i = 0; i < 240; i++)
-        {
-            Steps("wait", "1");
-            xs.Add(Position("sliding-floor1").x);
-        }
+        List<float> xs = Each(240, () => Position("sliding-floor1").x, "wait", "1");
         Assert.InRange(xs.Max(), 2.99f, 3.05f);
         Assert.InRange(xs.Min(), -3.05f, -2.99f);
         Assert.Equal(2, Find<sliding_floor>("sliding-floor1").slSpeed);
