@@ -119,6 +119,11 @@ namespace UnityEngine
                 Prefs.Remove(key);
             else
                 Prefs[key] = value;
+            Save();
+        }
+
+        static void Save()
+        {
             File.WriteAllLines(path, Prefs.Select(p => p.Key + "=" + p.Value));
         }
 
@@ -143,7 +148,7 @@ namespace UnityEngine
         public static void DeleteAll()
         {
             Prefs.Clear();
-            Set("", null);
+            Save();
         }
     }
 
