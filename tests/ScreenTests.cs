@@ -62,10 +62,8 @@ public class ScreenTests : GameTest
     {
         Start();
         FmfLib.installedAppNum = 1;
-        Steps("tap", "360,430");
-        // Set after the tap: the continue button under the same spot wipes the prefs.
         PlayerPrefs.SetFloat("maxLevel", maxLevel);
-        Steps("choose", "no");
+        Steps("tap", "360,430", "choose", "no");
         Assert.Equal(scene, Application.loadedLevelName);
         Assert.Equal(9, PlayerPrefs.GetInt("health"));
     }
@@ -99,15 +97,17 @@ public class ScreenTests : GameTest
     [Theory]
     [InlineData(3, "level3")]
     [InlineData(0, "menu")]
-    public void ContinueResumesTheSavedLevelAndWipesThePrefs(float savedLevel, string scene)
+    public void ContinueResumesTheSavedLevelAndKeepsTheProgress(float savedLevel, string scene)
     {
         FmfLib.installedAppNum = 1;
         PlayerPrefs.SetFloat("savedLevel", savedLevel);
         PlayerPrefs.SetInt("maxLevel", 5);
+        PlayerPrefs.SetInt("survival", 1);
+        PlayerPrefs.SetInt("deadNum", 2);
         Start();
         Assert.Contains("[FMF] achievements cleared", Steps("tap", "360,430"));
         Assert.Equal(scene, Application.loadedLevelName);
-        Assert.Equal(new[] { 0, 0, 9 }, new[] { (int)PlayerPrefs.GetFloat("savedLevel"), PlayerPrefs.GetInt("maxLevel"), PlayerPrefs.GetInt("health") });
+        Assert.Equal(new[] { (int)savedLevel, 5, 9, 0, 0 }, new[] { (int)PlayerPrefs.GetFloat("savedLevel"), PlayerPrefs.GetInt("maxLevel"), PlayerPrefs.GetInt("health"), PlayerPrefs.GetInt("survival"), PlayerPrefs.GetInt("deadNum") });
     }
 
     [Fact]

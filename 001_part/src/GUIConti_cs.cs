@@ -108,10 +108,11 @@ public class GUIConti_cs : MonoBehaviour {
 					} if (PlayerPrefs.GetFloat("savedLevel") == 20 ){
 						Application.LoadLevel("level20"); 
 					}
-					// LoadLevel takes effect after this frame, so the wipe and reset still run;
-					// DeleteAll also clears maxLevel, survival and every other stored key, leaving
-					// only health set to 9.
-					PlayerPrefs.DeleteAll();
+					// LoadLevel takes effect after this frame, so the reset still runs; savedLevel
+					// and maxLevel are kept, and the run goes on in normal mode.
+					PlayerPrefs.DeleteKey("deadNum");
+					PlayerPrefs.DeleteKey("weaponset");
+					PlayerPrefs.SetInt("survival",0);
 					PlayerPrefs.SetInt("health",9);
 				}
 			}
