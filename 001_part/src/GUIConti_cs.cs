@@ -12,13 +12,14 @@ public class GUIConti_cs : MonoBehaviour {
 
 	
 	/// <summary>
-	/// Field initializers read the screen size once when the component is created, so later
-	/// resolution changes are not picked up.
+	/// Start reads the screen size once, so later resolution changes are not picked up.
 	/// </summary>
-	private float mcHeight = Screen.height;
-	private float mcWidth = Screen.width;
+	private float mcHeight;
+	private float mcWidth;
 	
 	void Start(){
+		mcHeight = Screen.height;
+		mcWidth = Screen.width;
 		// Heights of exactly 1000, 999, 700 and 699 match no branch, so the button keeps its
 		// scene-set inset on those screens.
 		if( Screen.height > 1000){

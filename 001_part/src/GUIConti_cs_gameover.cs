@@ -10,10 +10,12 @@ public class GUIConti_cs_gameover : MonoBehaviour {
 	
 	public GUITexture GUIC;
 	
-	private float mcHeight = Screen.height;
-	private float mcWidth = Screen.width;
+	private float mcHeight;
+	private float mcWidth;
 	
 	void Start(){
+		mcHeight = Screen.height;
+		mcWidth = Screen.width;
 		// In survival mode the button keeps its scene layout and Update ignores it.
 		if(PlayerPrefs.GetInt("survival")==0){
 			if( Screen.height > 1000){

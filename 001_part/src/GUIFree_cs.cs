@@ -10,11 +10,13 @@ public class GUIFree_cs : MonoBehaviour {
 	public GUITexture GUIF;
 	
 	
-	private float mfHeight = Screen.height;
-	private float mfWidth = Screen.width;
+	private float mfHeight;
+	private float mfWidth;
 	
 	
 	void Start(){
+		mfHeight = Screen.height;
+		mfWidth = Screen.width;
 		if( Screen.height > 1000){
 			GUIF.pixelInset = new Rect(-264 , mfHeight * 3 / 20 , 528 , 106);
 			GUIF.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);

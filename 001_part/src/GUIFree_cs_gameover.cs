@@ -11,10 +11,12 @@ public class GUIFree_cs_gameover : MonoBehaviour {
 	public GUITexture GUIF;
 	
 	
-	private float mfHeight = Screen.height;
-	private float mfWidth = Screen.width;
+	private float mfHeight;
+	private float mfWidth;
 
 	void Start(){
+		mfHeight = Screen.height;
+		mfWidth = Screen.width;
 		if( Screen.height > 1000){
 			// 6/20 of height, e.g. 720 * 6 / 20 = 216 px above the bottom edge.
 			GUIF.pixelInset = new Rect(-264 , mfHeight * 6 / 20 , 528 , 106);

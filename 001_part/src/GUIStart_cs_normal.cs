@@ -11,11 +11,13 @@ public class GUIStart_cs_normal : MonoBehaviour {
 	public GUITexture GUIS;
 
 	
-	private float mHeight = Screen.height;
-	private float mWidth = Screen.width;
+	private float mHeight;
+	private float mWidth;
 	
 	// Use this for initialization
 	void Start () {
+		mHeight = Screen.height;
+		mWidth = Screen.width;
 		if( Screen.height > 1000){
 			GUIS.pixelInset = new Rect(-264 , mHeight * 6 / 20 , 528 , 106);
 			GUIS.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
