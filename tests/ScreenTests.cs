@@ -129,7 +129,7 @@ public class ScreenTests : GameTest
     [InlineData("720x1280", "menu", "GUIStart_cs_survival", -264, 576, 528, 106)]
     [InlineData("600x900", "menu", "GUIStart_cs_normal", -218, 270, 440, 90)]
     [InlineData("480x600", "menu", "GUIFree_cs", -174, 90, 352, 74)]
-    [InlineData("720x1000", "menu", "GUIConti_cs", 0, 0, 0, 0)]
+    [InlineData("720x1000", "menu", "GUIConti_cs", -218, 300, 440, 90)]
     [InlineData("600x900", "gameover", "GUIFree_cs_gameover", -218, 270, 440, 90)]
     [InlineData("480x600", "gameover", "GUIConti_cs_gameover", -174, 90, 352, 74)]
     public void ButtonsTakeTheInsetOfTheirScreenHeightTier(string size, string scene, string button, float x, float y, float width, float height)

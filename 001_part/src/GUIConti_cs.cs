@@ -20,17 +20,15 @@ public class GUIConti_cs : MonoBehaviour {
 	void Start(){
 		mcHeight = Screen.height;
 		mcWidth = Screen.width;
-		// Heights of exactly 1000, 999, 700 and 699 match no branch, so the button keeps its
-		// scene-set inset on those screens.
 		if( Screen.height > 1000){
 			// The x inset is about minus half the width, centering the button on x 0.5; y sits at
 			// 6/20 of the height, e.g. 1280 * 6 / 20 = 384 px.
 			GUIC.pixelInset = new Rect(-264 , mcHeight * 6 / 20 , 528 , 106);
 			GUIC.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
-		}else if( Screen.height > 700 && Screen.height < 999){
+		}else if( Screen.height > 700 && Screen.height <= 1000){
 			GUIC.pixelInset = new Rect(-218 , mcHeight * 6 / 20 , 440 , 90);
 			GUIC.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
-		}else if( Screen.height < 699 ){
+		}else if( Screen.height <= 700 ){
 			GUIC.pixelInset = new Rect(-174 , mcHeight * 6 / 20 , 352 , 74);
 			GUIC.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
 		}

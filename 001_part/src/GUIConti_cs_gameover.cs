@@ -22,10 +22,10 @@ public class GUIConti_cs_gameover : MonoBehaviour {
 				// y sits lower than on the menu: 3/20 of the height, e.g. 1280 * 3 / 20 = 192 px.
 				GUIC.pixelInset = new Rect(-264 , mcHeight * 3 / 20 , 528 , 106);
 				GUIC.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
-			}else if( Screen.height > 700 && Screen.height < 999){
+			}else if( Screen.height > 700 && Screen.height <= 1000){
 				GUIC.pixelInset = new Rect(-218 , mcHeight * 3 / 20 , 440 , 90);
 				GUIC.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
-			}else if( Screen.height < 699 ){
+			}else if( Screen.height <= 700 ){
 				GUIC.pixelInset = new Rect(-174 , mcHeight * 3 / 20 , 352 , 74);
 				GUIC.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
 			}

@@ -21,10 +21,10 @@ public class GUIFree_cs_gameover : MonoBehaviour {
 			// 6/20 of height, e.g. 720 * 6 / 20 = 216 px above the bottom edge.
 			GUIF.pixelInset = new Rect(-264 , mfHeight * 6 / 20 , 528 , 106);
 			GUIF.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
-		}else if( Screen.height > 700 && Screen.height < 999){
+		}else if( Screen.height > 700 && Screen.height <= 1000){
 			GUIF.pixelInset = new Rect(-218 , mfHeight * 6 / 20 , 440 , 90);
 			GUIF.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
-		}else if( Screen.height < 699 ){
+		}else if( Screen.height <= 700 ){
 			GUIF.pixelInset = new Rect(-174 , mfHeight * 6 / 20 , 352 , 74);
 			GUIF.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
 		}

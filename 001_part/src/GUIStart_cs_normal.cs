@@ -21,10 +21,10 @@ public class GUIStart_cs_normal : MonoBehaviour {
 		if( Screen.height > 1000){
 			GUIS.pixelInset = new Rect(-264 , mHeight * 6 / 20 , 528 , 106);
 			GUIS.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
-		}else if( Screen.height > 700 && Screen.height < 999){
+		}else if( Screen.height > 700 && Screen.height <= 1000){
 			GUIS.pixelInset = new Rect(-218 , mHeight * 6 / 20 , 440 , 90);
 			GUIS.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
-		}else if( Screen.height < 699 ){
+		}else if( Screen.height <= 700 ){
 			GUIS.pixelInset = new Rect(-174 , mHeight * 6 / 20 , 352 , 74);
 			GUIS.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
 		}
