@@ -48,12 +48,11 @@ public class GameSelectionIconBanner : MonoBehaviour {
 		webView = new GameObject("WebViewObject").AddComponent<WebViewObject>();
 		webView.Init(
 			(message) => {
-				string s = message;
 				// Store links go to the install handler, every other link to the external browser.
-				if (s.IndexOf("https://play.google.com") != -1) {
-					gameSelection.CallStatic ("installCallFromJS", currentActivity, s);
+				if (message.IndexOf("https://play.google.com") != -1) {
+					gameSelection.CallStatic ("installCallFromJS", currentActivity, message);
 				} else {
-					gameSelection.CallStatic("externalBrowserCallFromJS", currentActivity, s);
+					gameSelection.CallStatic("externalBrowserCallFromJS", currentActivity, message);
 				}
 			});
 

@@ -110,13 +110,10 @@ public class noshooter : MonoBehaviour
             if (colorCounter > 0.125f)
             {
                 colorCounter = 0;
-                Color greenRestored = renderer.material.color;
-                greenRestored.g = 1;
-                renderer.material.color = greenRestored;
-
-                Color blueRestored = renderer.material.color;
-                blueRestored.b = 1;
-                renderer.material.color = blueRestored;
+                Color restored = renderer.material.color;
+                restored.g = 1;
+                restored.b = 1;
+                renderer.material.color = restored;
             }
         }
     }

@@ -93,8 +93,7 @@ public class playercontrols : MonoBehaviour
         // Falling below fallLimit reloads the current scene, restarting the level.
         if (transform.position.y < fallLimit)
         {
-            string levelName = Application.loadedLevelName;
-            Application.LoadLevel(levelName);
+            Application.LoadLevel(Application.loadedLevelName);
         }
     }
 
