@@ -18,7 +18,7 @@ public class GUIFree_cs_gameover : MonoBehaviour {
 		mfHeight = Screen.height;
 		mfWidth = Screen.width;
 		if( Screen.height > 1000){
-			// 6/20 of height, e.g. 720 * 6 / 20 = 216 px above the bottom edge.
+			// 6/20 of height, e.g. 1280 * 6 / 20 = 384 px above the bottom edge.
 			GUIF.pixelInset = new Rect(-264 , mfHeight * 6 / 20 , 528 , 106);
 			GUIF.transform.localPosition = new Vector3 (0.5f, 0, 1.0f);
 		}else if( Screen.height > 700 && Screen.height <= 1000){

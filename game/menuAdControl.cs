@@ -85,7 +85,7 @@ public class menuAdControl : MonoBehaviour {
 
                 if (width > 1900) {
                     // Uses the same vertical split as the banner, so the icon lines up with it:
-                    // height 1080 on a 1920 wide screen gives 540 - 85 = 455.
+                    // height 1080 on a 1920 wide screen gives 360 - 85 = 275.
                     iconId_3 = iMobile.createIMobileAdIconView_Android( 88891, 191253, 10, height/3 - 85, 75, 75, icon_params );
                 } else if (width > 1000) {
                     iconId_3 = iMobile.createIMobileAdIconView_Android( 88891, 191253, 10, height/2 - 85, 75, 75, icon_params );
